@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace Pathfinding {
+	/// <summary>
+	/// Which way or ways a ray is cast.
+	/// </summary>
+	public enum RayDirection {
+		Up, Down, Both
+	}
+}
