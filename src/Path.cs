@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Pathfinding;
 
@@ -13,4 +14,26 @@ public enum PathState {
 	Processing			= 2,
 	ReturnQueue			= 3,
 	Returned			= 4
+}
+
+namespace Pathfinding {
+	/// <summary>
+	/// A path from startPoint to endPoint. It passes through the stages of PathState, and callback
+	/// gets it once it has returned.
+	/// </summary>
+	public class Path {
+		public Vector3 startPoint;
+		public Vector3 endPoint;
+		public OnPathDelegate callback;
+		public PathState state;
+		public PathCompleteState CompleteState;
+
+		/** The positions of the nodes that the path runs through */
+		public List<Vector3> vectorPath = new List<Vector3> ();
+
+		/** The next path on a LockFreeStack */
+		public Path next;
+
+		public bool error { get { return CompleteState == PathCompleteState.Error; } }
+	}
 }

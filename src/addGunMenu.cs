@@ -18,7 +18,7 @@ public class addGunMenu : MonoBehaviour {
 			}
 			GameObject newGun = Instantiate (laserGun, gunBase.transform.position, Quaternion.identity ) as GameObject;
 			newGun.transform.parent = gunBase.transform;
-			gunBase.GetComponent<gunBase>().aktGun = laserGun;
+			gunBase.GetComponent<gunBase>().aktGun = newGun;
 		}
 
 	}

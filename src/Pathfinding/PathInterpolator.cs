@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Pathfinding;
-using Pathfinding.Serialization.JsonFx;
 
 namespace Pathfinding {
 	/// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Pathfinding;
-using Pathfinding.Serialization.JsonFx;
 
 namespace Pathfinding {
 	public delegate void GraphNodeDelegate (GraphNode node);

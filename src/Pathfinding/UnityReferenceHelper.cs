@@ -32,7 +32,7 @@ namespace Pathfinding {
 			//If no GUID has been set yet
 			if (guid == null || guid == string.Empty) {
 				// Null or empty means never assigned, so the scene is not searched.
-				guid = Util.Guid.NewGuid().ToString();
+				guid = Guid.NewGuid().ToString();
 				Debug.Log ("Created new GUID - "+guid);
 				return;
 			} else {
@@ -43,7 +43,7 @@ namespace Pathfinding {
 					//Check if their GUID is equal to this one, but don't compare to self
 					if (urh != this && guid == urh.guid) {
 						// Only this instance is renamed; the matching object keeps its GUID.
-						guid = Util.Guid.NewGuid().ToString();
+						guid = Guid.NewGuid().ToString();
 						Debug.Log ("Created new GUID - "+guid);
 						return;
 					}
