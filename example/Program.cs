@@ -25,6 +25,11 @@ public static class Program {
 		return GameObject.Find (name) ?? throw new ArgumentException ("no live object is named " + name);
 	}
 
+	/** An object's name is the rest of the line: it may hold spaces */
+	static string Name (string[] w) {
+		return string.Join (" ", w[1..]);
+	}
+
 	static void Run (string[] w) {
 		switch (w.Length == 0 ? "" : w[0]) {
 		case "":
@@ -52,19 +57,19 @@ public static class Program {
 			Input.up[int.Parse (w[1])] = true;
 			return;
 		case "over":
-			Engine.mouseOver = Find (w[1]);
+			Engine.mouseOver = Find (Name (w));
 			return;
 		case "click":
-			Engine.mouseUp = Find (w[1]);
+			Engine.mouseUp = Find (Name (w));
 			Input.up[0] = true;
 			return;
 		case "button":
-			Find (w[1]).SendMessage (w[2]);
+			Find (string.Join (" ", w[1..^1])).SendMessage (w[^1]);
 			return;
 		case "show":
 			if (w.Length > 1) {
-				Transform t = Find (w[1]).transform;
-				Console.WriteLine (w[1] + ": position " + t.position + ", angles " + t.eulerAngles + ", scale " + t.localScale);
+				Transform t = Find (Name (w)).transform;
+				Console.WriteLine (Name (w) + ": position " + t.position + ", angles " + t.eulerAngles + ", scale " + t.localScale);
 				foreach (Renderer r in t.GetComponentsInChildren<Renderer> ()) {
 					Console.WriteLine ("  renderer of " + r.gameObject.name + (r.enabled ? ": on" : ": off"));
 				}
