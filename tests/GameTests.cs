@@ -37,6 +37,13 @@ public class GameTests {
 		return GameObject.Find (name).GetComponent<T> ();
 	}
 
+	/** The add-gun menu, pointed at gunBase1 as its right click does */
+	static addGunMenu MenuForGunBase1 () {
+		addGunMenu menu = Get<addGunMenu> ("addGunMenu");
+		menu.gunBase = Find ("gunBase1");
+		return menu;
+	}
+
 	[Fact]
 	public void MenuStartGameLoadsTheLevel () {
 		Scenes.Load ("menu");
@@ -190,8 +197,7 @@ public class GameTests {
 
 	[Fact]
 	public void AddGunMenuBuildsAndRepairsForItsPriceOnly () {
-		addGunMenu menu = Get<addGunMenu> ("addGunMenu");
-		menu.gunBase = Find ("gunBase1");
+		addGunMenu menu = MenuForGunBase1 ();
 		Transform gunBase = menu.gunBase.transform;
 		string[] builds = { "buildLaserGun", "buildFlameThrower", "buildRocketLauncher" };
 		string[] guns = { "laserGun(Clone)", "flameThrower(Clone)", "rocketLauncher(Clone)" };
@@ -223,8 +229,7 @@ public class GameTests {
 
 	[Fact]
 	public void RocketLauncherShootsHomingRocketsAtTheHellcatAndFallsWhenTheShipIsHit () {
-		addGunMenu menu = Get<addGunMenu> ("addGunMenu");
-		menu.gunBase = Find ("gunBase1");
+		addGunMenu menu = MenuForGunBase1 ();
 		menu.buildRocketLauncher ();
 		Frames (1);
 		rocketLauncher launcher = Get<rocketLauncher> ("launcher");
@@ -246,8 +251,7 @@ public class GameTests {
 
 	[Fact]
 	public void LaserGunShootsAtTheBootAndFallsAtNoLife () {
-		addGunMenu menu = Get<addGunMenu> ("addGunMenu");
-		menu.gunBase = Find ("gunBase1");
+		addGunMenu menu = MenuForGunBase1 ();
 		menu.buildLaserGun ();
 		Frames (1);
 		laserGun gun = Get<laserGun> ("turret");
