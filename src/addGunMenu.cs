@@ -50,11 +50,10 @@ public class addGunMenu : MonoBehaviour {
 	}
 
 	public void repair() {
-		// Repair costs 20, checked strictly.
-		if(shipControl.teile > 20) {
+		// Repair costs 20, checked strictly, and only when the base holds a gun.
+		if(shipControl.teile > 20 && gunBase.transform.childCount > 1) {
 			shipControl.teile -= 20;
-			// Needs a gun at child 1 whose first child holds the gun script; GetChild throws if
-			// there is no gun.
+			// Needs a gun at child 1 whose first child holds the gun script.
 			if(gunBase.transform.GetChild (1).gameObject.transform.GetChild(0).GetComponent<rocketLauncher>() != null) {
 				Debug.Log (gunBase.transform.GetChild (1).gameObject.transform.GetChild(0).GetComponent<rocketLauncher>().life);
 			}

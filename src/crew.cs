@@ -11,7 +11,7 @@ public class crew : MonoBehaviour {
 
 	private float lastWayPointDis;
 	private float maxWaypointDis = 3;
-	private float speed = 200;
+	private float speed = 3.3f;
 
 
 	void Start () {
@@ -53,16 +53,15 @@ public class crew : MonoBehaviour {
 		Debug.Log (Vector3.Distance(transform.position, path.vectorPath[currentWaypoint]) - lastWayPointDis);
 
 		Vector3 dir = (path.vectorPath[currentWaypoint] - transform.position).normalized;
-		// SimpleMove takes units per second, so at 60 fps speed 200 gives about 3.3 units per
-		// second.
-		dir = dir * speed * Time.deltaTime;		
+		// SimpleMove takes units per second.
+		dir = dir * speed;		
 		characterController.SimpleMove (dir);	
 		
 		// Within 3 units counts as reached.
 		if (Vector3.Distance (transform.position, path.vectorPath [currentWaypoint]) < maxWaypointDis) {
 			currentWaypoint++;
 		} 
-		else if (Vector3.Distance (transform.position, path.vectorPath [currentWaypoint]) - lastWayPointDis < 0.6) {
+		else if (Vector3.Distance (transform.position, path.vectorPath [currentWaypoint]) - lastWayPointDis > 0.6) {
 			transform.position = new Vector3(path.vectorPath[currentWaypoint].x,transform.position.y,path.vectorPath[currentWaypoint].z);
 			currentWaypoint++;
 		}

@@ -3,7 +3,7 @@ using UnityEngine;
 public class hellcatCont : MonoBehaviour {
 
 	/// <summary>
-	/// Static: all planes share it, and startFlight never resets it.
+	/// Static: all planes share it. It is set back to 150 when a new plane starts after a kill.
 	/// </summary>
 	public static float life = 150;
 
@@ -48,6 +48,7 @@ public class hellcatCont : MonoBehaviour {
 		else {
 			startIn -= Time.deltaTime;
 			if(startIn <= 0) {
+				life = 150;
 				startFlight();
 			}
 		}

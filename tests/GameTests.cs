@@ -19,6 +19,7 @@ public class GameTests {
 		shipControl.teile = 300;
 		shipControl.wasHitted = false;
 		hellcatCont.life = 150;
+		Time.deltaTime = 1 / 60f;
 		Random.seed = 7;
 		Input.mousePosition = new Vector3 (400, 300, 0);
 		Scenes.Load ("level");
@@ -158,6 +159,11 @@ public class GameTests {
 		Assert.False (hellcat.flying);
 		Frames (3);
 		Assert.True (hellcat.flying);
+		// The new plane has its life back: its pass ends without a kill.
+		float reward = shipControl.teile;
+		Frames (60 * 60);
+		Assert.True (hellcat.flying);
+		Assert.Equal (reward, shipControl.teile);
 	}
 
 	[Fact]
@@ -199,6 +205,9 @@ public class GameTests {
 	public void AddGunMenuBuildsAndRepairsForItsPriceOnly () {
 		addGunMenu menu = MenuForGunBase1 ();
 		Transform gunBase = menu.gunBase.transform;
+		shipControl.teile = 21;
+		menu.repair ();
+		Assert.Equal (21, shipControl.teile);
 		string[] builds = { "buildLaserGun", "buildFlameThrower", "buildRocketLauncher" };
 		string[] guns = { "laserGun(Clone)", "flameThrower(Clone)", "rocketLauncher(Clone)" };
 		int[] prices = { 50, 25, 45 };
@@ -296,6 +305,16 @@ public class GameTests {
 		Assert.False (crew.selected);
 	}
 
+	static float Walk (Transform walker, int frames) {
+		float walked = 0;
+		for (; frames > 0; frames--) {
+			Vector3 from = walker.position;
+			Engine.Frame ();
+			walked += Vector3.Distance (from, walker.position);
+		}
+		return walked;
+	}
+
 	[Fact]
 	public void CrewWalksItsPathAndKeepsItWhenANewOneFails () {
 		Transform crew = Find ("crew").transform;
@@ -304,15 +323,21 @@ public class GameTests {
 		Frames (1);
 		Input.mousePosition = new Vector3 (400, 500, 0);
 		Input.down[1] = true;
-		Frames (3);
+		Frames (2);
 		Vector3 target = Find ("target").transform.position;
 		Assert.True (target.z > 10);
+		// It walks at most 3.3 units a second, as far at any frame rate.
+		float walked = Walk (crew, 30);
+		Assert.InRange (walked, 1, 3.3f / 2);
+		Time.deltaTime = 1 / 30f;
+		Assert.Equal (walked, Walk (crew, 15), 0.05f);
+		Time.deltaTime = 1 / 60f;
 
 		// Below the middle of the screen lies a node that nothing can reach.
 		AstarPath.active.graph.GetNearest (new Vector3 (0, 2, -14.6f), false).walkable = false;
 		Input.mousePosition = new Vector3 (400, 100, 0);
 		Input.down[1] = true;
-		Frames (60);
+		Frames (180);
 		Assert.True (Find ("target").transform.position.z < -10);
 		Assert.InRange (Vector3.Distance (new Vector3 (crew.position.x, 2, crew.position.z), target), 0, 3);
 	}
