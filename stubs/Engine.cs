@@ -28,7 +28,7 @@ namespace UnityEngine {
 			}
 			GameObject copy = (GameObject)map[o];
 			copy.name += "(Clone)";
-			copy.transform.p = null;
+			copy.transform.parentTransform = null;
 			copy.transform.rotation = rotation;
 			foreach (Object c in map.Values) Engine.Call (c, "Awake");
 			return copy;
@@ -132,14 +132,14 @@ namespace UnityEngine {
 		public Quaternion rotation;
 		public Vector3 localScale = new Vector3 (1, 1, 1);
 		internal List<Transform> children = new List<Transform> ();
-		internal Transform p;
+		internal Transform parentTransform;
 
 		public Transform parent {
-			get { return p; }
+			get { return parentTransform; }
 			set {
-				p?.children.Remove (this);
-				p = value;
-				p?.children.Add (this);
+				parentTransform?.children.Remove (this);
+				parentTransform = value;
+				parentTransform?.children.Add (this);
 			}
 		}
 
