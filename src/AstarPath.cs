@@ -16,7 +16,6 @@ public class AstarPath : MonoBehaviour {
 	public static AstarPath active;
 
 	public NavGraph graph = new NavGraph ();
-	public Heuristic heuristic = Heuristic.Euclidean;
 
 	private LockFreeStack returnQueue = new LockFreeStack ();
 
@@ -62,24 +61,11 @@ public class AstarPath : MonoBehaviour {
 				if (other.walkable && (!cost.ContainsKey (other) || g < cost[other])) {
 					cost[other] = g;
 					cameFrom[other] = node;
-					open.Enqueue (other, g + Estimate (other, end));
+					open.Enqueue (other, g + Vector3.Distance (other.position, end.position));
 				}
 			}
 		}
 		p.state = PathState.ReturnQueue;
 		returnQueue.Push (p);
-	}
-
-	float Estimate (GraphNode from, GraphNode to) {
-		float x = Math.Abs (from.position.x - to.position.x), z = Math.Abs (from.position.z - to.position.z);
-		switch (heuristic) {
-		case Heuristic.Manhattan:
-			return x + z;
-		case Heuristic.DiagonalManhattan:
-			return Math.Max (x, z) + 0.414f * Math.Min (x, z);
-		case Heuristic.Euclidean:
-			return Vector3.Distance (from.position, to.position);
-		}
-		return 0;
 	}
 }
